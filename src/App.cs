@@ -1,0 +1,13 @@
+using GalteBex.Views;
+using Xamarin.Forms;
+
+namespace GalteBex
+{
+    public class App : Application
+    {
+        public App()
+        {
+            MainPage = new NavigationPage(new DieselRefillPage());
+        }
+    }
+}

@@ -1,0 +1,57 @@
+// Stand-in for the phone: runs the app on the console in place of a Xamarin.Forms platform.
+using System.Reflection;
+using GalteBex;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+
+var phone = new Phone();
+Device.PlatformServices = DispatchProxy.Create<IPlatformServices, PlatformServices>();
+DependencyService.RegisterSingleton<ICamera>(phone);
+DependencyService.RegisterSingleton<ISystemResourcesProvider>(phone);
+MessagingCenter.Subscribe<Page, AlertArguments>(phone, Page.AlertSignalName, (page, alert) =>
+{
+    Console.WriteLine("ALERT " + alert.Message);
+    alert.SetResult(true);
+});
+SynchronizationContext.SetSynchronizationContext(phone);
+var mainPage = new App().MainPage;
+mainPage.IsPlatformEnabled = true;
+var views = Descendants(mainPage).OfType<View>().Where(view => !(view is Layout)).ToList();
+Show();
+for (string line; (line = Console.ReadLine()) != null; Show())
+{
+    var words = line.Split(' ', 2);
+    var view = views[int.Parse(words[0])];
+    if (view is Entry entry)
+        entry.Text = words.Length > 1 ? words[1] : "";
+    else
+        (view is Button button ? button.Command : ((TapGestureRecognizer)view.GestureRecognizers[0]).Command).Execute(null);
+}
+
+void Show()
+{
+    SpinWait.SpinUntil(() => phone.Running == 0);
+    foreach (var view in views)
+        Console.WriteLine($"{views.IndexOf(view)} {(view is Image image ? ((FileImageSource)image.Source).File : view.GetType().GetProperty("Text").GetValue(view))}{(view.IsVisible ? "" : " (hidden)")}");
+}
+
+static IEnumerable<Element> Descendants(Element element) => element.LogicalChildren.SelectMany(child => Descendants(child).Append(child));
+
+class Phone : SynchronizationContext, ICamera, ISystemResourcesProvider
+{
+    public int Running;
+
+    public override void OperationStarted() => Interlocked.Increment(ref Running);
+
+    public override void OperationCompleted() => Interlocked.Decrement(ref Running);
+
+    public Task<byte[]> TakePhotoAsync() => Task.FromResult(File.ReadAllBytes(Console.ReadLine()));
+
+    public IResourceDictionary GetSystemResources() => new ResourceDictionary();
+}
+
+class PlatformServices : DispatchProxy
+{
+    protected override object Invoke(MethodInfo method, object[] args) =>
+        method.Name == "GetAssemblies" ? AppDomain.CurrentDomain.GetAssemblies() : method.ReturnType.IsValueType ? Activator.CreateInstance(method.ReturnType) : null;
+}
