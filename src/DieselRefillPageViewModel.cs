@@ -1,5 +1,6 @@
-using System.Threading.Tasks;
+using System.Text;
 using System.Windows.Input;
+using Newtonsoft.Json;
 using Prism.Mvvm;
 using Xamarin.Forms;
 
@@ -7,33 +8,31 @@ namespace GalteBex.ViewModels
 {
     public class DieselRefillPageViewModel : BindableBase
     {
-        readonly ServerClient _server = new ServerClient();
-        string _btsCode, _btsName, _btsAddress, _initialQuantity, _filledQuantity;
-        bool _hmrPhotoUploaded, _ebPhotoUploaded, _gsuPhotoUploaded, _dieselBillPhotoUploaded;
+        static readonly HttpClient Server = new() { BaseAddress = new(Environment.GetEnvironmentVariable("GALTEBEX_SERVER") ?? "http://127.0.0.1:5000/") };
 
         public DieselRefillPageViewModel() => LoadBts();
 
-        public string BtsCode { get => _btsCode; set => SetProperty(ref _btsCode, value); }
-        public string BtsName { get => _btsName; set => SetProperty(ref _btsName, value); }
-        public string BtsAddress { get => _btsAddress; set => SetProperty(ref _btsAddress, value); }
-        public string InitialQuantity { get => _initialQuantity; set => SetProperty(ref _initialQuantity, value); }
-        public string FilledQuantity { get => _filledQuantity; set => SetProperty(ref _filledQuantity, value); }
-        public bool HMRPhotoUploaded { get => _hmrPhotoUploaded; set => SetProperty(ref _hmrPhotoUploaded, value); }
-        public bool EBPhotoUploaded { get => _ebPhotoUploaded; set => SetProperty(ref _ebPhotoUploaded, value); }
-        public bool GSUPhotoUploaded { get => _gsuPhotoUploaded; set => SetProperty(ref _gsuPhotoUploaded, value); }
-        public bool DieselBillPhotoUploaded { get => _dieselBillPhotoUploaded; set => SetProperty(ref _dieselBillPhotoUploaded, value); }
-        public ICommand TakeHMRPhotoCommand => new Command(async () => HMRPhotoUploaded = await TakePhotoAsync("HMR"));
-        public ICommand TakeEBPhotoCommand => new Command(async () => EBPhotoUploaded = await TakePhotoAsync("EB"));
-        public ICommand TakeGSUPhotoCommand => new Command(async () => GSUPhotoUploaded = await TakePhotoAsync("GSU"));
-        public ICommand TakeDieselBillPhotoCommand => new Command(async () => DieselBillPhotoUploaded = await TakePhotoAsync("DieselBill"));
+        public string BtsCode { get; set => SetProperty(ref field, value); }
+        public string BtsName { get; set => SetProperty(ref field, value); }
+        public string BtsAddress { get; set => SetProperty(ref field, value); }
+        public string InitialQuantity { get; set => SetProperty(ref field, value); }
+        public string FilledQuantity { get; set => SetProperty(ref field, value); }
+        public bool HMRPhotoUploaded { get; set => SetProperty(ref field, value); }
+        public bool EBPhotoUploaded { get; set => SetProperty(ref field, value); }
+        public bool GSUPhotoUploaded { get; set => SetProperty(ref field, value); }
+        public bool DieselBillPhotoUploaded { get; set => SetProperty(ref field, value); }
+        public ICommand TakeHMRPhotoCommand => new Command(async () => HMRPhotoUploaded = await UploadPhotoAsync("HMR"));
+        public ICommand TakeEBPhotoCommand => new Command(async () => EBPhotoUploaded = await UploadPhotoAsync("EB"));
+        public ICommand TakeGSUPhotoCommand => new Command(async () => GSUPhotoUploaded = await UploadPhotoAsync("GSU"));
+        public ICommand TakeDieselBillPhotoCommand => new Command(async () => DieselBillPhotoUploaded = await UploadPhotoAsync("DieselBill"));
         public ICommand RefillDieselCommand => new Command(RefillDiesel);
         public ICommand ResetCommand => new Command(Reset);
 
-        async void LoadBts() => await _server.LoadBtsAsync(this);
+        async void LoadBts() => JsonConvert.PopulateObject(await Server.GetStringAsync("bts"), this);
 
-        async Task<bool> TakePhotoAsync(string photo)
+        async Task<bool> UploadPhotoAsync(string photo)
         {
-            await _server.UploadPhotoAsync(BtsCode, photo, await DependencyService.Get<ICamera>().TakePhotoAsync());
+            (await Server.PostAsync($"photos/{BtsCode}/{photo}", new ByteArrayContent(DependencyService.Get<ICamera>().TakePhoto()))).EnsureSuccessStatusCode();
             return true;
         }
 
@@ -43,7 +42,8 @@ namespace GalteBex.ViewModels
                 : HMRPhotoUploaded && EBPhotoUploaded && GSUPhotoUploaded && DieselBillPhotoUploaded ? null : "A photo is missing";
             if (missing == null)
             {
-                await _server.PostRefillAsync(new { BtsCode, InitialQuantity, FilledQuantity });
+                var refill = JsonConvert.SerializeObject(new { BtsCode, InitialQuantity, FilledQuantity });
+                (await Server.PostAsync("refills", new StringContent(refill, Encoding.UTF8, "application/json"))).EnsureSuccessStatusCode();
                 Reset();
             }
             await Application.Current.MainPage.DisplayAlert("Diesel Refill", missing ?? "Diesel refill submitted", "OK");

@@ -3,43 +3,39 @@ using Xunit;
 
 public class DieselRefillPageTests
 {
-    const string Photo = "Host.dll";
-
-    static string[] Run(params string[] lines)
+    static string[] Pages(string input = "")
     {
         var phone = Process.Start(new ProcessStartInfo("dotnet", "Host.dll") { RedirectStandardInput = true, RedirectStandardOutput = true });
-        phone.StandardInput.Write(string.Join("\n", lines));
+        phone.StandardInput.Write(input);
         phone.StandardInput.Close();
         return phone.StandardOutput.ReadToEnd().Split("0 TOWER ID");
     }
 
     [Fact]
-    public void OpeningShowsTheTowerTheServerServes() => Assert.StartsWith("\n1 TN-0042\n2 Anna Nagar\n3 Chennai\n", Run()[1]);
+    public void Open() => Assert.StartsWith("\n1 TN-0042\n2 Anna Nagar\n3 Chennai\n", Pages()[1]);
 
     [Fact]
-    public void QuantityRefusesAFourthCharacter() => Assert.Contains("5 45\n", Run("5 45", "5 1234")[^1]);
+    public void TypeQuantity() => Assert.Contains("5 45\n", Pages("5 45\n5 1234")[^1]);
 
     [Fact]
-    public void PhotoIsUploadedAndTicked() => Assert.Contains("16 right.png\n", Run("14", Photo)[^1]);
+    public void TakePhoto() => Assert.Contains("16 right.png\n", Pages("14\nHost.dll")[^1]);
 
     [Fact]
-    public void SubmitSendsTheRefillOnlyWhenComplete()
+    public void Submit()
     {
-        var refills = new HttpClient { BaseAddress = new Uri(Environment.GetEnvironmentVariable("GALTEBEX_SERVER")) };
-        var refill = "{\"BtsCode\":\"TN-0042\",\"InitialQuantity\":\"45\",\"FilledQuantity\":\"120\"}";
-        var sent = refills.GetStringAsync("refills").Result.Split(refill).Length;
-        var pages = Run("5 45", "20", "7 120", "20", "8", Photo, "11", Photo, "14", Photo, "17", Photo, "20");
+        var pages = Pages("5 45\n20\n7 120\n20\n8\nHost.dll\n11\nHost.dll\n14\nHost.dll\n17\nHost.dll\n20");
         Assert.EndsWith("ALERT A quantity is missing\n", pages[2]);
         Assert.EndsWith("ALERT A photo is missing\n", pages[4]);
         Assert.EndsWith("ALERT Diesel refill submitted\n", pages[^2]);
         Assert.Equal(pages[1], pages[^1]);
-        Assert.Equal(sent + 1, refills.GetStringAsync("refills").Result.Split(refill).Length);
+        var refills = new HttpClient().GetStringAsync(Environment.GetEnvironmentVariable("GALTEBEX_SERVER") + "refills").Result;
+        Assert.Equal("[{\"BtsCode\":\"TN-0042\",\"InitialQuantity\":\"45\",\"FilledQuantity\":\"120\"}]", refills);
     }
 
     [Fact]
-    public void CancelClears()
+    public void Cancel()
     {
-        var pages = Run("5 45", "7 120", "8", Photo, "21");
+        var pages = Pages("5 45\n7 120\n8\nHost.dll\n21");
         Assert.Equal(pages[1], pages[^1]);
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the phone: runs the app on the console in place of a Xamarin.Forms platform.
+// Stand-in for the phone: shows the app's page on the console.
 using System.Reflection;
 using GalteBex;
 using Xamarin.Forms;
@@ -14,16 +14,15 @@ MessagingCenter.Subscribe<Page, AlertArguments>(phone, Page.AlertSignalName, (pa
     alert.SetResult(true);
 });
 SynchronizationContext.SetSynchronizationContext(phone);
-var mainPage = new App().MainPage;
-mainPage.IsPlatformEnabled = true;
-var views = Descendants(mainPage).OfType<View>().Where(view => !(view is Layout)).ToList();
+new App().MainPage.IsPlatformEnabled = true;
+var views = Leaves(Application.Current.MainPage).Cast<View>().ToList();
 Show();
 for (string line; (line = Console.ReadLine()) != null; Show())
 {
     var words = line.Split(' ', 2);
     var view = views[int.Parse(words[0])];
     if (view is Entry entry)
-        entry.Text = words.Length > 1 ? words[1] : "";
+        entry.Text = words[1];
     else
         (view is Button button ? button.Command : ((TapGestureRecognizer)view.GestureRecognizers[0]).Command).Execute(null);
 }
@@ -32,10 +31,10 @@ void Show()
 {
     SpinWait.SpinUntil(() => phone.Running == 0);
     foreach (var view in views)
-        Console.WriteLine($"{views.IndexOf(view)} {(view is Image image ? ((FileImageSource)image.Source).File : view.GetType().GetProperty("Text").GetValue(view))}{(view.IsVisible ? "" : " (hidden)")}");
+        Console.WriteLine($"{views.IndexOf(view)} {(view is Image image ? ((FileImageSource)image.Source).File : ((dynamic)view).Text)}{(view.IsVisible ? "" : " (hidden)")}");
 }
 
-static IEnumerable<Element> Descendants(Element element) => element.LogicalChildren.SelectMany(child => Descendants(child).Append(child));
+static IEnumerable<Element> Leaves(Element element) => element.LogicalChildren.Count == 0 ? [element] : element.LogicalChildren.SelectMany(Leaves);
 
 class Phone : SynchronizationContext, ICamera, ISystemResourcesProvider
 {
@@ -45,7 +44,7 @@ class Phone : SynchronizationContext, ICamera, ISystemResourcesProvider
 
     public override void OperationCompleted() => Interlocked.Decrement(ref Running);
 
-    public Task<byte[]> TakePhotoAsync() => Task.FromResult(File.ReadAllBytes(Console.ReadLine()));
+    public byte[] TakePhoto() => File.ReadAllBytes(Console.ReadLine());
 
     public IResourceDictionary GetSystemResources() => new ResourceDictionary();
 }

@@ -1,5 +1,4 @@
-// Stand-in for Prism.Forms, which no registry serves: only the members this app uses.
-using System;
+// Stand-in for Prism.Forms: the members this app uses.
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
@@ -11,9 +10,8 @@ namespace Prism.Mvvm
         public static readonly BindableProperty AutowireViewModelProperty = BindableProperty.CreateAttached("AutowireViewModel", typeof(bool), typeof(ViewModelLocator), false,
             propertyChanged: (view, oldValue, newValue) =>
             {
-                var viewType = view.GetType();
                 if ((bool)newValue)
-                    view.BindingContext = Activator.CreateInstance(viewType.Assembly.GetType(viewType.FullName.Replace(".Views.", ".ViewModels.") + "ViewModel", true));
+                    view.BindingContext = Activator.CreateInstance(view.GetType().Assembly.GetType(view.GetType().FullName.Replace(".Views.", ".ViewModels.") + "ViewModel", true));
             });
 
         public static bool GetAutowireViewModel(BindableObject view) => (bool)view.GetValue(AutowireViewModelProperty);

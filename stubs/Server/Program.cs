@@ -1,4 +1,4 @@
-// Stand-in for the app's server: serves the tower given on its command line and keeps the photos and refills it is sent.
+// Stand-in for the app's server: serves the tower on its command line and keeps the photos and refills it is sent.
 using System.Text.Json;
 
 var app = WebApplication.Create(args);

@@ -1,0 +1,7 @@
+namespace GalteBex
+{
+    public interface ICamera
+    {
+        byte[] TakePhoto();
+    }
+}
