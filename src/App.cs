@@ -5,9 +5,11 @@ namespace GalteBex
 {
     public class App : Application
     {
-        public App()
-        {
-            MainPage = new NavigationPage(new DieselRefillPage());
-        }
+        public App() => MainPage = new NavigationPage(new DieselRefillPage());
+    }
+
+    public interface ICamera
+    {
+        byte[] TakePhoto();
     }
 }

@@ -8,7 +8,6 @@ namespace GalteBex.Behavior
 
         protected override void OnAttachedTo(Entry entry)
         {
-            base.OnAttachedTo(entry);
             entry.TextChanged += (sender, e) =>
             {
                 if (e.NewTextValue?.Length > MaxLength)

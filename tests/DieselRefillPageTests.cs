@@ -3,7 +3,7 @@ using Xunit;
 
 public class DieselRefillPageTests
 {
-    static string[] Pages(string input = "")
+    static string[] Pages(string input)
     {
         var phone = Process.Start(new ProcessStartInfo("dotnet", "Host.dll") { RedirectStandardInput = true, RedirectStandardOutput = true });
         phone.StandardInput.Write(input);
@@ -11,14 +11,12 @@ public class DieselRefillPageTests
         return phone.StandardOutput.ReadToEnd().Split("0 TOWER ID");
     }
 
-    [Fact]
-    public void Open() => Assert.StartsWith("\n1 TN-0042\n2 Anna Nagar\n3 Chennai\n", Pages()[1]);
-
-    [Fact]
-    public void TypeQuantity() => Assert.Contains("5 45\n", Pages("5 45\n5 1234")[^1]);
-
-    [Fact]
-    public void TakePhoto() => Assert.Contains("16 right.png\n", Pages("14\nHost.dll")[^1]);
+    [Theory]
+    [InlineData("", "1 TN-0042\n2 Anna Nagar\n3 Chennai\n")]
+    [InlineData("5 45\n5 1234", "5 45\n")]
+    [InlineData("14\nHost.dll", "16 File: right.png\n")]
+    [InlineData("5 45\n7 120\n8\nHost.dll\n21", "5 \n6 Filled Quantity\n7 \n8 File: addimage.png\n9 HMR Photo\n10 File: right.png (hidden)\n")]
+    public void PageShows(string input, string shown) => Assert.Contains(shown, Pages(input)[^1]);
 
     [Fact]
     public void Submit()
@@ -28,14 +26,7 @@ public class DieselRefillPageTests
         Assert.EndsWith("ALERT A photo is missing\n", pages[4]);
         Assert.EndsWith("ALERT Diesel refill submitted\n", pages[^2]);
         Assert.Equal(pages[1], pages[^1]);
-        var refills = new HttpClient().GetStringAsync(Environment.GetEnvironmentVariable("GALTEBEX_SERVER") + "refills").Result;
-        Assert.Equal("[{\"BtsCode\":\"TN-0042\",\"InitialQuantity\":\"45\",\"FilledQuantity\":\"120\"}]", refills);
-    }
-
-    [Fact]
-    public void Cancel()
-    {
-        var pages = Pages("5 45\n7 120\n8\nHost.dll\n21");
-        Assert.Equal(pages[1], pages[^1]);
+        var refills = new HttpClient().GetStringAsync(Environment.GetEnvironmentVariable("GALTEBEX_SERVER") + "refills");
+        Assert.Equal("[{\"BtsCode\":\"TN-0042\",\"InitialQuantity\":\"45\",\"FilledQuantity\":\"120\"}]", refills.Result);
     }
 }

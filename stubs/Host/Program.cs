@@ -1,4 +1,4 @@
-// Stand-in for the phone: shows the app's page on the console.
+// Stand-in for the phone.
 using System.Reflection;
 using GalteBex;
 using Xamarin.Forms;
@@ -24,17 +24,17 @@ for (string line; (line = Console.ReadLine()) != null; Show())
     if (view is Entry entry)
         entry.Text = words[1];
     else
-        (view is Button button ? button.Command : ((TapGestureRecognizer)view.GestureRecognizers[0]).Command).Execute(null);
+        ((view as Button)?.Command ?? ((TapGestureRecognizer)view.GestureRecognizers[0]).Command).Execute(null);
 }
 
 void Show()
 {
     SpinWait.SpinUntil(() => phone.Running == 0);
     foreach (var view in views)
-        Console.WriteLine($"{views.IndexOf(view)} {(view is Image image ? ((FileImageSource)image.Source).File : ((dynamic)view).Text)}{(view.IsVisible ? "" : " (hidden)")}");
+        Console.WriteLine($"{views.IndexOf(view)} {(view as Image)?.Source ?? ((dynamic)view).Text}{(view.IsVisible ? "" : " (hidden)")}");
 }
 
-static IEnumerable<Element> Leaves(Element element) => element.LogicalChildren.Count == 0 ? [element] : element.LogicalChildren.SelectMany(Leaves);
+static IEnumerable<Element> Leaves(Element element) => element.LogicalChildren.SelectMany(Leaves).DefaultIfEmpty(element);
 
 class Phone : SynchronizationContext, ICamera, ISystemResourcesProvider
 {

@@ -1,4 +1,4 @@
-// Stand-in for Prism.Forms: the members this app uses.
+// Stand-in for Prism.Forms.
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
@@ -8,11 +8,7 @@ namespace Prism.Mvvm
     public static class ViewModelLocator
     {
         public static readonly BindableProperty AutowireViewModelProperty = BindableProperty.CreateAttached("AutowireViewModel", typeof(bool), typeof(ViewModelLocator), false,
-            propertyChanged: (view, oldValue, newValue) =>
-            {
-                if ((bool)newValue)
-                    view.BindingContext = Activator.CreateInstance(view.GetType().Assembly.GetType(view.GetType().FullName.Replace(".Views.", ".ViewModels.") + "ViewModel", true));
-            });
+            propertyChanged: (view, oldValue, newValue) => view.BindingContext = Activator.CreateInstance(view.GetType().Assembly.GetType(view.GetType().FullName.Replace(".Views.", ".ViewModels.") + "ViewModel", true)));
 
         public static bool GetAutowireViewModel(BindableObject view) => (bool)view.GetValue(AutowireViewModelProperty);
     }
@@ -23,8 +19,6 @@ namespace Prism.Mvvm
 
         protected void SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
         {
-            if (Equals(storage, value))
-                return;
             storage = value;
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }

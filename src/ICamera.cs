@@ -1,7 +1,0 @@
-namespace GalteBex
-{
-    public interface ICamera
-    {
-        byte[] TakePhoto();
-    }
-}
