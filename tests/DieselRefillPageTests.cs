@@ -19,14 +19,14 @@ public class DieselRefillPageTests
     public void PageShows(string input, string shown) => Assert.Contains(shown, Pages(input)[^1]);
 
     [Fact]
-    public void Submit()
+    public async Task Submit()
     {
         var pages = Pages("5 45\n20\n7 120\n20\n8\nHost.dll\n11\nHost.dll\n14\nHost.dll\n17\nHost.dll\n20");
         Assert.EndsWith("ALERT A quantity is missing\n", pages[2]);
         Assert.EndsWith("ALERT A photo is missing\n", pages[4]);
         Assert.EndsWith("ALERT Diesel refill submitted\n", pages[^2]);
         Assert.Equal(pages[1], pages[^1]);
-        var refills = new HttpClient().GetStringAsync(Environment.GetEnvironmentVariable("GALTEBEX_SERVER") + "refills");
-        Assert.Equal("[{\"BtsCode\":\"TN-0042\",\"InitialQuantity\":\"45\",\"FilledQuantity\":\"120\"}]", refills.Result);
+        var refills = await new HttpClient().GetStringAsync(Environment.GetEnvironmentVariable("GALTEBEX_SERVER") + "refills");
+        Assert.Equal("[{\"BtsCode\":\"TN-0042\",\"InitialQuantity\":\"45\",\"FilledQuantity\":\"120\"}]", refills);
     }
 }
