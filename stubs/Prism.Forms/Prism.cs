@@ -8,7 +8,7 @@ namespace Prism.Mvvm
     public static class ViewModelLocator
     {
         public static readonly BindableProperty AutowireViewModelProperty = BindableProperty.CreateAttached("AutowireViewModel", typeof(bool), typeof(ViewModelLocator), false,
-            propertyChanged: (view, oldValue, newValue) => view.BindingContext = Activator.CreateInstance(view.GetType().Assembly.GetType(view.GetType().FullName.Replace(".Views.", ".ViewModels.") + "ViewModel", true)));
+            propertyChanged: (view, oldValue, newValue) => { if ((bool)newValue) view.BindingContext = Activator.CreateInstance(view.GetType().Assembly.GetType(view.GetType().FullName.Replace(".Views.", ".ViewModels.") + "ViewModel", true)); });
 
         public static bool GetAutowireViewModel(BindableObject view) => (bool)view.GetValue(AutowireViewModelProperty);
     }
